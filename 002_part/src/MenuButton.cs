@@ -1,0 +1,40 @@
+using UnityEngine;
+using UnityEngine.SocialPlatforms;
+using UnityEngine.UI;
+using System;
+using UnityEngine.SceneManagement;
+[System.Serializable]
+public class MenuButton : MonoBehaviour
+{
+    public GameObject curtainOpen;
+    public GameObject cloud;
+    bool empty;
+    void OnMouseDown()
+    {
+        if (PlayerPrefs.GetInt("SoundBoolean")==0)
+            ((AudioSource)gameObject.GetComponent(typeof(AudioSource))).Play(); ;
+        gameObject.transform.localScale = new Vector3(0.85f, 0.85f, 0.85f);
+        ((SpriteRenderer)gameObject.GetComponent(typeof(SpriteRenderer))).color = new Color(0.7f, 0.7f, 0.7f, 1);
+    }
+    void OnMouseUp()
+    {
+        // Undoes the timeScale of 0 set by PauseButton, so the curtain and cloud can animate.
+        Time.timeScale = 1;
+        gameObject.transform.localScale = new Vector3(1f, 1f, 1f);
+        ((SpriteRenderer)gameObject.GetComponent(typeof(SpriteRenderer))).color = new Color(1f, 1f, 1f, 1);
+        curtainOpen.SetActive(true);
+        empty = true;
+    }
+    void Update()
+    {
+        bool true1 = true;
+        // Exact equality: the menu loads only when the cloud's scale is exactly 4 after this
+        // button was released.
+        if (cloud.transform.localScale.x == 4 && empty == true1)
+            SceneManager.LoadScene("Menu");
+    }
+    void Main()
+    {
+
+    }
+}

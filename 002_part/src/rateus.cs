@@ -1,0 +1,44 @@
+using System;
+using Boo.Lang.Runtime;
+using UnityEngine;
+
+[Serializable]
+public class rateus : MonoBehaviour
+{
+	private GameObject gameover;
+
+	private GameObject b;
+
+	private GameObject GMmenuButton;
+
+	private GameObject GMrestartButton;
+
+	public virtual void Start()
+	{
+		gameover = GameObject.FindWithTag("GameOver");
+		b = GameObject.FindWithTag("rateus");
+		GMmenuButton = GameObject.FindWithTag("mb");
+		GMrestartButton = GameObject.FindWithTag("rs");
+	}
+
+	/// <summary>
+	/// Colliders come back on press, while the store page opens only on release.
+	/// </summary>
+	public virtual void OnMouseDown()
+	{
+		((Collider2D)GMmenuButton.GetComponent(typeof(Collider2D))).enabled = true;
+		((Collider2D)GMrestartButton.GetComponent(typeof(Collider2D))).enabled = true;
+	}
+
+	public virtual void OnMouseUp()
+	{
+		GameConstant gameConstant = new GameConstant();
+		// Builds the Android market link to this app's own store page from its identifier.
+		Application.OpenURL(RuntimeServices.op_Addition("market://details?id=", Application.identifier));
+		b.SetActive(false);
+	}
+
+	public virtual void Main()
+	{
+	}
+}
