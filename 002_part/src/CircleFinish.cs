@@ -15,11 +15,27 @@ public class CircleFinish : MonoBehaviour
     public GameObject curtainOpen;
 
     GameConstant level;
+    /// <summary>
+    /// The ball reaching the circle starts the finish and opens the next level in both level
+    /// screens.
+    /// </summary>
+    void OnTriggerEnter2D(Collider2D collider)
+    {
+        if (((Component)collider).gameObject.tag == "Player")
+        {
+            player = ((Component)collider).gameObject;
+            empty = true;
+            PlayerPrefs.SetInt(nameNextLevel, 1);
+            int next;
+            if (int.TryParse(nameNextLevel, out next) && next > PlayerPrefs.GetInt(GameConstant.LevelOpen, 1))
+                PlayerPrefs.SetInt(GameConstant.LevelOpen, next);
+        }
+    }
     void Update()
     {
 
         bool a = true;
-        // Nothing shown sets empty to true, so this block runs only if another script changes it.
+        // empty is set when the ball enters the circle.
         if (empty == a)
         {
             ((SpriteRenderer)player.GetComponent(typeof(SpriteRenderer))).color = ((SpriteRenderer)player.GetComponent(typeof(SpriteRenderer))).color - new Color(0.03f, 0.03f, 0.03f, 0.03f);
