@@ -5,8 +5,10 @@ using Xunit;
 
 public class AimAndShootTest : SceneTest
 {
-    [Fact]
-    public void DragAndReleaseShootsTheBallAwayFromTheDragAndRemovesTheLine()
+    [Theory]
+    [InlineData(false)]
+    [InlineData(true)]
+    public void DragAndReleaseShootsTheBallAwayFromTheDragAndRemovesTheLine(bool touch)
     {
         GameObject player = Ball();
         new GameObject("StartPos");
@@ -19,11 +21,18 @@ public class AimAndShootTest : SceneTest
         GameObject line = GameObject.Find("Line");
         Host.Drag(-1, -0.5f);
         Assert.True(line.transform.localScale.x > 1 && line.transform.localScale.x < 1.7f);
-        Host.Release();
+        if (touch)
+        {
+            Input.mouseHeld = false;
+            Input.touches = new[] { new Touch { phase = TouchPhase.Ended } };
+            Host.Step();
+        }
+        else
+            Host.Release();
 
         Vector2 velocity = player.GetComponent<Rigidbody2D>().velocity;
         Assert.True(velocity.x > 0 && velocity.y > 0 && velocity.x == 2 * velocity.y);
-        Assert.True(player.GetComponent<AudioSource>().isPlaying);
+        Assert.True(touch || player.GetComponent<AudioSource>().isPlaying);
         Assert.False(Host.InScene(line));
     }
 }
