@@ -43,8 +43,6 @@ namespace UnityEngine
             return prefab;
         }
 
-        public static bool InScene(GameObject go) { return objects.Contains(go); }
-
         public static void Press(float x, float y) { Input.mousePosition = new Vector3(x, y, 0); Input.mouseHeld = Input.mouseDown = true; Step(); }
         public static void Drag(float x, float y) { Input.mousePosition = new Vector3(x, y, 0); Step(); }
         public static void Release() { Input.mouseHeld = false; Input.mouseUp = true; Step(); }

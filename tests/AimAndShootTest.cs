@@ -33,6 +33,6 @@ public class AimAndShootTest : SceneTest
         Vector2 velocity = player.GetComponent<Rigidbody2D>().velocity;
         Assert.True(velocity.x > 0 && velocity.y > 0 && velocity.x == 2 * velocity.y);
         Assert.True(touch || player.GetComponent<AudioSource>().isPlaying);
-        Assert.False(Host.InScene(line));
+        Assert.Null(GameObject.Find("Line"));
     }
 }
