@@ -22,9 +22,10 @@ public class FunnelController : MonoBehaviour
             col.SetActive(true);
             ((Behaviour)player.GetComponent(typeof(PlayerController))).enabled = false;
         }
-        // Counts down from the first frame, so a short timer can already be near 0.1 when check
-        // becomes true, giving an almost immediate reload.
-        timer -= Time.deltaTime;
+        // Counts down only once check is set, so the reload waits for the curtain however late the
+        // ball arrives.
+        if (check == true)
+            timer -= Time.deltaTime;
         if (check == true)
             if (timer <= 0.1f)
             {

@@ -68,8 +68,8 @@ public class GunController : MonoBehaviour
                 player.transform.position = gameObject.transform.position;
                 player.transform.rotation = gameObject.transform.rotation;
                 // The sign of fromRotation + toRotation picks which limit the downward sweep stops
-                // at; a sum of exactly zero leaves the gun still.
-                if ((fromRotation + toRotation) > 0)
+                // at; for a sum of exactly zero, the lower of the two limits.
+                if ((fromRotation + toRotation) > 0 || (fromRotation + toRotation) == 0 && fromRotation < toRotation)
                 {
                     if (empty == true1)
                     {
@@ -88,7 +88,7 @@ public class GunController : MonoBehaviour
                             empty = true;
                     }
                 }
-                if ((fromRotation + toRotation) < 0)
+                if ((fromRotation + toRotation) < 0 || (fromRotation + toRotation) == 0 && fromRotation > toRotation)
                 {
                     if (empty == true1)
                     {

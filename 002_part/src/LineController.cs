@@ -40,9 +40,10 @@ public class LineController : MonoBehaviour
             if (PlayerPrefs.GetInt("SoundBoolean")==0)
                 player.GetComponent<AudioSource>().Play();
             ((Rigidbody2D)player.GetComponent(typeof(Rigidbody2D))).AddForce(new Vector2(-v_diff.x * gameObject.transform.localScale.x * 120, -v_diff.y * gameObject.transform.localScale.x * 120));
-            // Destroy takes effect at the end of the frame, so the touch loop below still runs
-            // this frame.
+            // Destroy takes effect at the end of the frame: return so that a touch also reported as
+            // the mouse does not push the ball a second time in the touch loop below.
             Destroy(gameObject);
+            return;
         }
         int i = 0;
         Touch[] touches = Input.touches;
