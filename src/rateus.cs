@@ -1,5 +1,4 @@
 using System;
-using Boo.Lang.Runtime;
 using UnityEngine;
 
 [Serializable]
@@ -34,7 +33,7 @@ public class rateus : MonoBehaviour
 	{
 		GameConstant gameConstant = new GameConstant();
 		// Builds the Android market link to this app's own store page from its identifier.
-		Application.OpenURL(RuntimeServices.op_Addition("market://details?id=", Application.identifier));
+		Application.OpenURL("market://details?id=" + Application.identifier);
 		b.SetActive(false);
 	}
 
