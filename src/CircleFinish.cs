@@ -21,9 +21,9 @@ public class CircleFinish : MonoBehaviour
     /// </summary>
     void OnTriggerEnter2D(Collider2D collider)
     {
-        if (((Component)collider).gameObject.tag == "Player")
+        if (collider.gameObject.tag == "Player")
         {
-            player = ((Component)collider).gameObject;
+            player = collider.gameObject;
             empty = true;
             PlayerPrefs.SetInt(nameNextLevel, 1);
             int next;
@@ -34,9 +34,8 @@ public class CircleFinish : MonoBehaviour
     void Update()
     {
 
-        bool a = true;
         // empty is set when the ball enters the circle.
-        if (empty == a)
+        if (empty)
         {
             ((SpriteRenderer)player.GetComponent(typeof(SpriteRenderer))).color = ((SpriteRenderer)player.GetComponent(typeof(SpriteRenderer))).color - new Color(0.03f, 0.03f, 0.03f, 0.03f);
             // Shrinks 0.005 per frame while scale x stays positive; the check is made before

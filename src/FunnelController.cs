@@ -40,13 +40,12 @@ public class FunnelController : MonoBehaviour
     /// </summary>
     void OnTriggerStay2D(Collider2D collider)
     {
-        bool true1 = true;
-        if (((Component)collider).gameObject.tag == "Player")
+        if (collider.gameObject.tag == "Player")
         {
-            if (empty == true1)
+            if (empty)
             {
                 // empty2 makes the sound play only once per scene load.
-                if (PlayerPrefs.GetInt("SoundBoolean")==0 && empty2 == true1)
+                if (PlayerPrefs.GetInt("SoundBoolean")==0 && empty2)
                 {
                     ((AudioSource)gameObject.GetComponent(typeof(AudioSource))).Play();
                     empty2 = false;
@@ -60,7 +59,7 @@ public class FunnelController : MonoBehaviour
             }
             // Red at or below zero ends the suck-in once: empty goes false, which stops further
             // shrinking and arms the timed reload.
-            if (((SpriteRenderer)player.GetComponent(typeof(SpriteRenderer))).color.r <= 0 && empty == true1)
+            if (((SpriteRenderer)player.GetComponent(typeof(SpriteRenderer))).color.r <= 0 && empty)
             {
                 player.transform.position = gameObject.transform.position;
                 empty = false;

@@ -28,9 +28,9 @@ public class GunController : MonoBehaviour
     }
     void OnTriggerEnter2D(Collider2D collider)
     {
-        if (((Component)collider).gameObject.tag == "Player")
+        if (collider.gameObject.tag == "Player")
         {
-            player = ((Component)collider).gameObject;
+            player = collider.gameObject;
             playerOnGun = true;
             PlayerInTheGun.playerOnGun = true;
             // GamePause is set to false while the ball is in the gun and back to true on exit, the
@@ -43,13 +43,12 @@ public class GunController : MonoBehaviour
     }
     void Update()
     {
-        bool true1 = true;
         // angle is computed each frame but never read.
         angle = Quaternion.Angle(gameObject.transform.rotation, Quaternion.identity);
         // Rotation is applied from rotation_ before this frame's step, so the gun lags its sweep
         // by one frame.
         gameObject.transform.rotation = Quaternion.AngleAxis(rotation_, Vector3.forward);
-        if (playerOnGun == true1)
+        if (playerOnGun)
         {
             if (Input.GetMouseButton(0))
             {
@@ -61,7 +60,7 @@ public class GunController : MonoBehaviour
                 exitPlayer = true;
             }
         }
-        if (playerOnGun == true1)
+        if (playerOnGun)
         {
             if (exitPlayer == false)
             {
@@ -71,7 +70,7 @@ public class GunController : MonoBehaviour
                 // at; for a sum of exactly zero, the lower of the two limits.
                 if ((fromRotation + toRotation) > 0 || (fromRotation + toRotation) == 0 && fromRotation < toRotation)
                 {
-                    if (empty == true1)
+                    if (empty)
                     {
                         // Steps by speedRotation per frame, not per second, so sweep speed depends
                         // on frame rate.
@@ -90,7 +89,7 @@ public class GunController : MonoBehaviour
                 }
                 if ((fromRotation + toRotation) < 0 || (fromRotation + toRotation) == 0 && fromRotation > toRotation)
                 {
-                    if (empty == true1)
+                    if (empty)
                     {
                         rotation_ -= speedRotation;
                         if (rotation_ <= toRotation)
@@ -108,7 +107,7 @@ public class GunController : MonoBehaviour
     }
     void OnTriggerExit2D(Collider2D collider)
     {
-        if (((Component)collider).gameObject.tag == "Player")
+        if (collider.gameObject.tag == "Player")
         {
             gunParticle.Play();
             ((Behaviour)player.GetComponent(typeof(PlayerController))).enabled = true;

@@ -36,8 +36,7 @@ public class LevelButton1 : MonoBehaviour
     }
     void Update()
     {
-        bool true1 = true;
-        if (check == true1)
+        if (check)
         {
             if (timer <= 0.1f)
                 timer -= 0.1f * Time.deltaTime;

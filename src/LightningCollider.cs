@@ -57,7 +57,7 @@ public class LightningCollider : MonoBehaviour
 
         // The sprite is hidden for the last 0.05 of the countdown, about the final 0.2 seconds.
         if (timer < 0.05f && timer > 0)
-            ((Renderer)(SpriteRenderer)player.GetComponent(typeof(SpriteRenderer))).enabled = false;
+            ((SpriteRenderer)player.GetComponent(typeof(SpriteRenderer))).enabled = false;
         if (timer > 0)
             timer -= 0.25f * Time.deltaTime;
         // The range excludes -2 and -10, so the respawn runs only once, on the frame the countdown
@@ -67,7 +67,7 @@ public class LightningCollider : MonoBehaviour
             // The ball respawns at scale zero, then grows by 0.05 a frame.
             player.transform.localScale = new Vector3(0, 0, 0);
             ((SpriteRenderer)player.GetComponent(typeof(SpriteRenderer))).color = new Color(1, 1, 1, 1);
-            ((Renderer)(SpriteRenderer)player.GetComponent(typeof(SpriteRenderer))).enabled = true;
+            ((SpriteRenderer)player.GetComponent(typeof(SpriteRenderer))).enabled = true;
             ((Behaviour)player.GetComponent(typeof(CircleCollider2D))).enabled = true;
             player.transform.position = playerPos;
             timer = -2;

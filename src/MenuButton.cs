@@ -12,7 +12,7 @@ public class MenuButton : MonoBehaviour
     void OnMouseDown()
     {
         if (PlayerPrefs.GetInt("SoundBoolean")==0)
-            ((AudioSource)gameObject.GetComponent(typeof(AudioSource))).Play(); ;
+            ((AudioSource)gameObject.GetComponent(typeof(AudioSource))).Play();
         gameObject.transform.localScale = new Vector3(0.85f, 0.85f, 0.85f);
         ((SpriteRenderer)gameObject.GetComponent(typeof(SpriteRenderer))).color = new Color(0.7f, 0.7f, 0.7f, 1);
     }
@@ -27,10 +27,9 @@ public class MenuButton : MonoBehaviour
     }
     void Update()
     {
-        bool true1 = true;
         // Exact equality: the menu loads only when the cloud's scale is exactly 4 after this
         // button was released.
-        if (cloud.transform.localScale.x == 4 && empty == true1)
+        if (cloud.transform.localScale.x == 4 && empty)
             SceneManager.LoadScene("Menu");
     }
     void Main()

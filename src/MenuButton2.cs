@@ -10,7 +10,7 @@ public class MenuButton2 : MonoBehaviour
     void OnMouseDown()
     {
         if (PlayerPrefs.GetInt("SoundBoolean")==0)
-            ((AudioSource)gameObject.GetComponent(typeof(AudioSource))).Play(); ;
+            ((AudioSource)gameObject.GetComponent(typeof(AudioSource))).Play();
         // The press shrinks the button to 0.6 and the release brings it back to 0.75.
         gameObject.transform.localScale = new Vector3(0.6f, 0.6f, 0.6f);
     }

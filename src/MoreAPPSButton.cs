@@ -9,7 +9,7 @@ public class MoreAPPSButton : MonoBehaviour
     void OnMouseDown()
     {
         if (PlayerPrefs.GetInt("SoundBoolean")==0)
-            ((AudioSource)gameObject.GetComponent(typeof(AudioSource))).Play(); ;
+            ((AudioSource)gameObject.GetComponent(typeof(AudioSource))).Play();
         // Pressed size is 0.65; release restores 0.7446337.
         gameObject.transform.localScale = new Vector3(0.65f, 0.65f, 0.65f);
     }

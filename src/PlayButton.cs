@@ -18,7 +18,7 @@ public class PlayButton : MonoBehaviour
     public virtual void OnMouseDown()
     {
         gameObject.transform.localScale = new Vector3(0.85f, 0.85f, 0.85f);
-        ((SpriteRenderer)(gameObject.GetComponent(typeof(SpriteRenderer)))).color = new Color(0.7f, 0.7f, 0.7f, (float)1);
+        ((SpriteRenderer)(gameObject.GetComponent(typeof(SpriteRenderer)))).color = new Color(0.7f, 0.7f, 0.7f, 1);
         // A saved SoundBoolean of 0 means sound is on, so the click plays only then.
         if (PlayerPrefs.GetInt("SoundBoolean") == 0) ((AudioSource)(gameObject.GetComponent(typeof(AudioSource)))).Play();
     }
@@ -27,9 +27,9 @@ public class PlayButton : MonoBehaviour
     {
         // Restores normal game speed before anything else, so play runs at full rate once the
         // window closes.
-        Time.timeScale = (float)1;
-        gameObject.transform.localScale = new Vector3((float)1, (float)1, (float)1);
-        ((SpriteRenderer)(gameObject.GetComponent(typeof(SpriteRenderer)))).color = new Color((float)1, (float)1, (float)1, (float)1);
+        Time.timeScale = 1;
+        gameObject.transform.localScale = new Vector3(1, 1, 1);
+        ((SpriteRenderer)(gameObject.GetComponent(typeof(SpriteRenderer)))).color = new Color(1, 1, 1, 1);
         ((PlayerController)(player.GetComponent(typeof(PlayerController)))).enabled = true;
         // Each resume counts as one more attempt.
         gamepause.allAttempts = gamepause.allAttempts + 1;

@@ -18,8 +18,7 @@ public class PlayerController : MonoBehaviour
     public int numberOfTargets;
     void Update()
     {
-        bool true1 = true;
-        if (GamePause == true1 && Input.GetMouseButtonDown(0))
+        if (GamePause && Input.GetMouseButtonDown(0))
             Instantiate(line);
     }
     void Main()

@@ -31,7 +31,6 @@ public class rateus : MonoBehaviour
 
 	public virtual void OnMouseUp()
 	{
-		GameConstant gameConstant = new GameConstant();
 		// Builds the Android market link to this app's own store page from its identifier.
 		Application.OpenURL("market://details?id=" + Application.identifier);
 		b.SetActive(false);

@@ -29,7 +29,6 @@ public class tutorial : MonoBehaviour
 
 	public virtual void Update()
 	{
-		bool flag = true;
 		if (Input.GetMouseButtonDown(0))
 		{
 			hand.SetActive(false);
@@ -41,10 +40,9 @@ public class tutorial : MonoBehaviour
 		{
 			// The hand returns only after a tap, once the player is at rest and no new tap starts
 			// this frame.
-			if (((Rigidbody2D)Player.GetComponent(typeof(Rigidbody2D))).velocity.y == 0f && ((Rigidbody2D)Player.GetComponent(typeof(Rigidbody2D))).velocity.x == 0f && !Input.GetMouseButtonDown(0) && check == flag && check2 == flag)
+			if (((Rigidbody2D)Player.GetComponent(typeof(Rigidbody2D))).velocity.y == 0f && ((Rigidbody2D)Player.GetComponent(typeof(Rigidbody2D))).velocity.x == 0f && !Input.GetMouseButtonDown(0) && check && check2)
 			{
 				hand.SetActive(true);
-				check = false;
 				check = false;
 			}
 			lR.SetPosition(0, Player.transform.position);

@@ -25,14 +25,14 @@ public class videoads : MonoBehaviour
 	{
 		// Pressing shrinks the button from 0.4 to 0.35 and greys it; release restores both.
 		gameObject.transform.localScale = new Vector3(0.35f, 0.35f, 0.35f);
-		((SpriteRenderer)gameObject.GetComponent(typeof(SpriteRenderer))).color = new Color(0.7f, 0.7f, 0.7f, (float)1);
+		((SpriteRenderer)gameObject.GetComponent(typeof(SpriteRenderer))).color = new Color(0.7f, 0.7f, 0.7f, 1);
 	}
 
 	public virtual void OnMouseUp()
 	{
-		Time.timeScale = (float)1;
+		Time.timeScale = 1;
 		gameObject.transform.localScale = new Vector3(0.4f, 0.4f, 0.4f);
-		((SpriteRenderer)gameObject.GetComponent(typeof(SpriteRenderer))).color = new Color((float)1, (float)1, (float)1, (float)1);
+		((SpriteRenderer)gameObject.GetComponent(typeof(SpriteRenderer))).color = new Color(1, 1, 1, 1);
 		Debug.Log("attemptsAdd");
 		GameObject.FindWithTag("adhandler").SendMessage("show_Video");
 	}
