@@ -9,7 +9,7 @@ public class CircleFinish : MonoBehaviour
     public GameObject circleCollider;
     public string nameNextLevel, nameLevel;
     public GameObject cloud;
-    bool empty = false;
+    bool finishing = false;
 
     GameObject player;
     public GameObject curtainOpen;
@@ -24,7 +24,7 @@ public class CircleFinish : MonoBehaviour
         if (collider.gameObject.tag == "Player")
         {
             player = collider.gameObject;
-            empty = true;
+            finishing = true;
             PlayerPrefs.SetInt(nameNextLevel, 1);
             int next;
             if (int.TryParse(nameNextLevel, out next) && next > PlayerPrefs.GetInt(GameConstant.LevelOpen, 1))
@@ -34,8 +34,8 @@ public class CircleFinish : MonoBehaviour
     void Update()
     {
 
-        // empty is set when the ball enters the circle.
-        if (empty)
+        // finishing is set when the ball enters the circle.
+        if (finishing)
         {
             ((SpriteRenderer)player.GetComponent(typeof(SpriteRenderer))).color = ((SpriteRenderer)player.GetComponent(typeof(SpriteRenderer))).color - new Color(0.03f, 0.03f, 0.03f, 0.03f);
             // Shrinks 0.005 per frame while scale x stays positive; the check is made before

@@ -9,10 +9,10 @@ public class FunnelController : MonoBehaviour
     public GameObject player, col;
     public GameObject curtainOpen;
     public GameObject cloud;
-    bool empty = true;
-    bool empty2 = true;
+    bool swallowing = true;
+    bool soundPending = true;
     public float timer = 2;
-    bool check;
+    bool swallowed;
     void Update()
     {
 
@@ -22,11 +22,11 @@ public class FunnelController : MonoBehaviour
             col.SetActive(true);
             ((Behaviour)player.GetComponent(typeof(PlayerController))).enabled = false;
         }
-        // Counts down only once check is set, so the reload waits for the curtain however late the
-        // ball arrives.
-        if (check == true)
+        // Counts down only once the ball is swallowed, so the reload waits for the curtain however
+        // late it arrives.
+        if (swallowed == true)
             timer -= Time.deltaTime;
-        if (check == true)
+        if (swallowed == true)
             if (timer <= 0.1f)
             {
                 Debug.Log("restart");
@@ -42,13 +42,13 @@ public class FunnelController : MonoBehaviour
     {
         if (collider.gameObject.tag == "Player")
         {
-            if (empty)
+            if (swallowing)
             {
-                // empty2 makes the sound play only once per scene load.
-                if (PlayerPrefs.GetInt("SoundBoolean")==0 && empty2)
+                // soundPending makes the sound play only once per scene load.
+                if (PlayerPrefs.GetInt("SoundBoolean")==0 && soundPending)
                 {
                     ((AudioSource)gameObject.GetComponent(typeof(AudioSource))).Play();
-                    empty2 = false;
+                    soundPending = false;
                 }
                 player.transform.position = gameObject.transform.position;
                 ((Rigidbody2D)player.GetComponent(typeof(Rigidbody2D))).isKinematic = true;
@@ -57,18 +57,18 @@ public class FunnelController : MonoBehaviour
                 player.transform.localScale = player.transform.localScale - new Vector3(0.01f, 0.01f, 0.01f);
                 ((SpriteRenderer)player.GetComponent(typeof(SpriteRenderer))).color = ((SpriteRenderer)player.GetComponent(typeof(SpriteRenderer))).color - new Color(0.07f, 0.07f, 0.07f, 0);
             }
-            // Red at or below zero ends the suck-in once: empty goes false, which stops further
-            // shrinking and arms the timed reload.
-            if (((SpriteRenderer)player.GetComponent(typeof(SpriteRenderer))).color.r <= 0 && empty)
+            // Red at or below zero ends the suck-in once: swallowing goes false, which stops
+            // further shrinking and arms the timed reload.
+            if (((SpriteRenderer)player.GetComponent(typeof(SpriteRenderer))).color.r <= 0 && swallowing)
             {
                 player.transform.position = gameObject.transform.position;
-                empty = false;
+                swallowing = false;
                 curtainOpen.SetActive(true);
-                check = true;
+                swallowed = true;
             }
             // Reload here needs the cloud at 3.9 or more; the timer path in Update restarts the
             // scene if the trigger stops firing first.
-            if (cloud.transform.localScale.x >= 3.9f && empty == false)
+            if (cloud.transform.localScale.x >= 3.9f && swallowing == false)
             {
                 Debug.Log("restart");
                 SceneManager.LoadScene(SceneManager.GetActiveScene().buildIndex);

@@ -8,8 +8,8 @@ public class GameController : MonoBehaviour
 {
     public Button[] Buttons;
     public GameObject [] Panel;
-    int move;
-    int set_levelOn;
+    int page;
+    int levelOpen;
     GameConstant level;
 
     public void Start()
@@ -20,13 +20,13 @@ public class GameController : MonoBehaviour
         level = new GameConstant();
         // Default 1 leaves only the first button usable on a fresh install; button i is enabled
         // when i is below the stored count.
-        set_levelOn = PlayerPrefs.GetInt(GameConstant.LevelOpen,1);
+        levelOpen = PlayerPrefs.GetInt(GameConstant.LevelOpen,1);
         for(int i = 0; i < Buttons.Length; i++)
-            if(i< set_levelOn)
+            if(i< levelOpen)
                 Buttons[i].interactable = true;
             else
                 Buttons[i].interactable = false;
-        // Only the first page starts visible; move begins at 0 to match it.
+        // Only the first page starts visible; page begins at 0 to match it.
         for (int i = 0; i < Panel.Length; i++)
             if (i == 0)
                 Panel[i].SetActive(true);
@@ -35,13 +35,13 @@ public class GameController : MonoBehaviour
     }
     public void right()
     {
-        // Keeps move within 0 to Panel.Length - 1, and exactly one panel stays active after each
+        // Keeps page within 0 to Panel.Length - 1, and exactly one panel stays active after each
         // step.
-        if (move >=0 && move < Panel.Length - 1)
+        if (page >=0 && page < Panel.Length - 1)
         {
-            move++;
+            page++;
             for (int i = 0; i < Panel.Length; i++)
-                if (i == move)
+                if (i == page)
                     Panel[i].SetActive(true);
                 else
                     Panel[i].SetActive(false);
@@ -52,11 +52,11 @@ public class GameController : MonoBehaviour
     }
     public void left()
     {
-        if (move > 0 && move < Panel.Length)
+        if (page > 0 && page < Panel.Length)
         {
-            move--;
+            page--;
             for (int i = 0; i < Panel.Length; i++)
-                if (i == move)
+                if (i == page)
                     Panel[i].SetActive(true);
                 else
                     Panel[i].SetActive(false);

@@ -16,7 +16,7 @@ public class GunController : MonoBehaviour
     bool playerOnGun;
     bool exitPlayer;
     float rotation_;
-    bool empty = true;
+    bool sweepingDown = true;
     float angle;
     GameObject player;
     void Start()
@@ -70,36 +70,36 @@ public class GunController : MonoBehaviour
                 // at; for a sum of exactly zero, the lower of the two limits.
                 if ((fromRotation + toRotation) > 0 || (fromRotation + toRotation) == 0 && fromRotation < toRotation)
                 {
-                    if (empty)
+                    if (sweepingDown)
                     {
                         // Steps by speedRotation per frame, not per second, so sweep speed depends
                         // on frame rate.
                         rotation_ -= speedRotation;
                         if (rotation_ <= fromRotation)
-                            empty = false;
+                            sweepingDown = false;
                     }
                     // Not an else: on the frame the limit is reached, the same frame steps
                     // straight back.
-                    if (empty == false)
+                    if (sweepingDown == false)
                     {
                         rotation_ += speedRotation;
                         if (rotation_ >= toRotation)
-                            empty = true;
+                            sweepingDown = true;
                     }
                 }
                 if ((fromRotation + toRotation) < 0 || (fromRotation + toRotation) == 0 && fromRotation > toRotation)
                 {
-                    if (empty)
+                    if (sweepingDown)
                     {
                         rotation_ -= speedRotation;
                         if (rotation_ <= toRotation)
-                            empty = false;
+                            sweepingDown = false;
                     }
-                    if (empty == false)
+                    if (sweepingDown == false)
                     {
                         rotation_ += speedRotation;
                         if (rotation_ >= fromRotation)
-                            empty = true;
+                            sweepingDown = true;
                     }
                 }
             }
@@ -116,7 +116,7 @@ public class GunController : MonoBehaviour
             PlayerInTheGun.GamePause = true;
             exitPlayer = false;
             // Resets only the sweep direction; rotation_ keeps its angle for the next entry.
-            empty = true;
+            sweepingDown = true;
         }
     }
     void Main()

@@ -8,7 +8,7 @@ public class MenuButton : MonoBehaviour
 {
     public GameObject curtainOpen;
     public GameObject cloud;
-    bool empty;
+    bool released;
     void OnMouseDown()
     {
         if (PlayerPrefs.GetInt("SoundBoolean")==0)
@@ -23,13 +23,13 @@ public class MenuButton : MonoBehaviour
         gameObject.transform.localScale = new Vector3(1f, 1f, 1f);
         ((SpriteRenderer)gameObject.GetComponent(typeof(SpriteRenderer))).color = new Color(1f, 1f, 1f, 1);
         curtainOpen.SetActive(true);
-        empty = true;
+        released = true;
     }
     void Update()
     {
         // Exact equality: the menu loads only when the cloud's scale is exactly 4 after this
         // button was released.
-        if (cloud.transform.localScale.x == 4 && empty)
+        if (cloud.transform.localScale.x == 4 && released)
             SceneManager.LoadScene("Menu");
     }
     void Main()

@@ -6,7 +6,7 @@ public class rateus : MonoBehaviour
 {
 	private GameObject gameover;
 
-	private GameObject b;
+	private GameObject rateusWindow;
 
 	private GameObject GMmenuButton;
 
@@ -15,7 +15,7 @@ public class rateus : MonoBehaviour
 	public virtual void Start()
 	{
 		gameover = GameObject.FindWithTag("GameOver");
-		b = GameObject.FindWithTag("rateus");
+		rateusWindow = GameObject.FindWithTag("rateus");
 		GMmenuButton = GameObject.FindWithTag("mb");
 		GMrestartButton = GameObject.FindWithTag("rs");
 	}
@@ -33,7 +33,7 @@ public class rateus : MonoBehaviour
 	{
 		// Builds the Android market link to this app's own store page from its identifier.
 		Application.OpenURL("market://details?id=" + Application.identifier);
-		b.SetActive(false);
+		rateusWindow.SetActive(false);
 	}
 
 	public virtual void Main()

@@ -16,7 +16,7 @@ public class tutorial : MonoBehaviour
 
 	public LineRenderer lR;
 
-	private bool check;
+	private bool tapped;
 
 	private bool check2;
 
@@ -32,7 +32,7 @@ public class tutorial : MonoBehaviour
 		if (Input.GetMouseButtonDown(0))
 		{
 			hand.SetActive(false);
-			check = true;
+			tapped = true;
 		}
 		// Counts 100 and 1 pick the guide line's target; any other count leaves the line where it
 		// was.
@@ -40,10 +40,10 @@ public class tutorial : MonoBehaviour
 		{
 			// The hand returns only after a tap, once the player is at rest and no new tap starts
 			// this frame.
-			if (((Rigidbody2D)Player.GetComponent(typeof(Rigidbody2D))).velocity.y == 0f && ((Rigidbody2D)Player.GetComponent(typeof(Rigidbody2D))).velocity.x == 0f && !Input.GetMouseButtonDown(0) && check && check2)
+			if (((Rigidbody2D)Player.GetComponent(typeof(Rigidbody2D))).velocity.y == 0f && ((Rigidbody2D)Player.GetComponent(typeof(Rigidbody2D))).velocity.x == 0f && !Input.GetMouseButtonDown(0) && tapped && check2)
 			{
 				hand.SetActive(true);
-				check = false;
+				tapped = false;
 			}
 			lR.SetPosition(0, Player.transform.position);
 			lR.SetPosition(1, circle.transform.position);
