@@ -26,7 +26,7 @@ public class LevelButton : MonoBehaviour
         // Only levels whose name key was set to 1 start the transition.
         if (PlayerPrefs.GetInt(nameLevel) == 1)
         {
-            ((SpriteRenderer)gameObject.GetComponent(typeof(SpriteRenderer))).color = new Color(1, 1, 1, 1);
+            ((SpriteRenderer)gameObject.GetComponent(typeof(SpriteRenderer))).color = Color.white;
             curtainOpen.SetActive(true);
             // Timer at 0.1 starts the countdown; at 0.1 per second it takes about one second to
             // reach zero and load.

@@ -31,10 +31,10 @@ public class LightningCollider : MonoBehaviour
         // Gives the slope as a ratio; two points with equal x make this divide by zero.
         float angle = Mathf.Abs(lightningPoint1Pos.y - lightningPoint2Pos.y) / Mathf.Abs(lightningPoint1Pos.x - lightningPoint2Pos.x);
         // The slope is made negative when the points fall from left to right, so Atan gives the
-        // signed tilt; 57.29578 converts radians to degrees. Points (0,0) and (2,2) give 45°.
+        // signed tilt, turned from radians to degrees. Points (0,0) and (2,2) give 45°.
         if ((lightningPoint1Pos.y < lightningPoint2Pos.y && lightningPoint1Pos.x > lightningPoint2Pos.x) || (lightningPoint2Pos.y < lightningPoint1Pos.y && lightningPoint2Pos.x > lightningPoint1Pos.x))
             angle *= -1;
-        angle = 57.29578f * Mathf.Atan(angle);
+        angle = Mathf.Rad2Deg * Mathf.Atan(angle);
         gameObject.transform.Rotate(0, 0, angle);
     }
     void OnCollisionEnter2D(Collision2D collider)
@@ -45,7 +45,7 @@ public class LightningCollider : MonoBehaviour
                 ((AudioSource)gameObject.GetComponent(typeof(AudioSource))).Play();
             player = collider.gameObject;
             timer = 0.1f;
-            ((SpriteRenderer)collider.gameObject.GetComponent(typeof(SpriteRenderer))).color = new Color(0, 0, 0, 1);
+            ((SpriteRenderer)collider.gameObject.GetComponent(typeof(SpriteRenderer))).color = Color.black;
             ((Rigidbody2D)collider.gameObject.GetComponent(typeof(Rigidbody2D))).isKinematic = true;
             ((Behaviour)collider.gameObject.GetComponent(typeof(CircleCollider2D))).enabled = false;
             Instantiate(particlePlayer, player.transform.position, Quaternion.identity);
@@ -65,8 +65,8 @@ public class LightningCollider : MonoBehaviour
         if (timer <= 0 && timer >= -1)
         {
             // The ball respawns at scale zero, then grows by 0.05 a frame.
-            player.transform.localScale = new Vector3(0, 0, 0);
-            ((SpriteRenderer)player.GetComponent(typeof(SpriteRenderer))).color = new Color(1, 1, 1, 1);
+            player.transform.localScale = Vector3.zero;
+            ((SpriteRenderer)player.GetComponent(typeof(SpriteRenderer))).color = Color.white;
             ((SpriteRenderer)player.GetComponent(typeof(SpriteRenderer))).enabled = true;
             ((Behaviour)player.GetComponent(typeof(CircleCollider2D))).enabled = true;
             player.transform.position = playerPos;

@@ -23,8 +23,8 @@ public class LineController : MonoBehaviour
         {
             v_diff = (Camera.main.ScreenToWorldPoint(Input.mousePosition) - startPos.transform.position);
             atan2 = Mathf.Atan2(v_diff.y, v_diff.x);
-            // 57.29578 converts Atan2's radians to degrees so the line points toward the pointer.
-            startPos.transform.rotation = Quaternion.Euler(0f, 0f, atan2 * 57.29578F);
+            // Atan2's radians, turned to degrees, point the line toward the pointer.
+            startPos.transform.rotation = Quaternion.Euler(0f, 0f, atan2 * Mathf.Rad2Deg);
             gameObject.transform.position = player.transform.position;
             gameObject.transform.rotation = startPos.transform.rotation;
             // The line length follows the drag distance only under 1.7 units, so pulling further
@@ -55,7 +55,7 @@ public class LineController : MonoBehaviour
                 // position.
                 v_diff = (Camera.main.ScreenToWorldPoint(Input.mousePosition) - startPos.transform.position);
                 atan2 = Mathf.Atan2(v_diff.y, v_diff.x);
-                startPos.transform.rotation = Quaternion.Euler(0f, 0f, atan2 * 57.29578F);
+                startPos.transform.rotation = Quaternion.Euler(0f, 0f, atan2 * Mathf.Rad2Deg);
                 gameObject.transform.rotation = startPos.transform.rotation;
                 if (Vector2.Distance(startPos.transform.position, Camera.main.ScreenToWorldPoint(Input.mousePosition)) < 1.7f)
                 {

@@ -20,8 +20,8 @@ public class MenuButton : MonoBehaviour
     {
         // Undoes the timeScale of 0 set by PauseButton, so the curtain and cloud can animate.
         Time.timeScale = 1;
-        gameObject.transform.localScale = new Vector3(1f, 1f, 1f);
-        ((SpriteRenderer)gameObject.GetComponent(typeof(SpriteRenderer))).color = new Color(1f, 1f, 1f, 1);
+        gameObject.transform.localScale = Vector3.one;
+        ((SpriteRenderer)gameObject.GetComponent(typeof(SpriteRenderer))).color = Color.white;
         curtainOpen.SetActive(true);
         released = true;
     }

@@ -28,8 +28,8 @@ public class PlayButton : MonoBehaviour
         // Restores normal game speed before anything else, so play runs at full rate once the
         // window closes.
         Time.timeScale = 1;
-        gameObject.transform.localScale = new Vector3(1, 1, 1);
-        ((SpriteRenderer)(gameObject.GetComponent(typeof(SpriteRenderer)))).color = new Color(1, 1, 1, 1);
+        gameObject.transform.localScale = Vector3.one;
+        ((SpriteRenderer)(gameObject.GetComponent(typeof(SpriteRenderer)))).color = Color.white;
         ((PlayerController)(player.GetComponent(typeof(PlayerController)))).enabled = true;
         // Each resume counts as one more attempt.
         gamepause.allAttempts = gamepause.allAttempts + 1;

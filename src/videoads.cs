@@ -32,7 +32,7 @@ public class videoads : MonoBehaviour
 	{
 		Time.timeScale = 1;
 		gameObject.transform.localScale = new Vector3(0.4f, 0.4f, 0.4f);
-		((SpriteRenderer)gameObject.GetComponent(typeof(SpriteRenderer))).color = new Color(1, 1, 1, 1);
+		((SpriteRenderer)gameObject.GetComponent(typeof(SpriteRenderer))).color = Color.white;
 		Debug.Log("attemptsAdd");
 		GameObject.FindWithTag("adhandler").SendMessage("show_Video");
 	}
